@@ -136,7 +136,7 @@ int dice;
         this.obje = Instantiate(ExitPrefud[count],
         new Vector3(3.0f,4.5f,0),Quaternion.identity);
         // Returns 1 to 5, covering every case in ihen.
-        int dice=Random.Range(1,6);
+        dice=Random.Range(1,6);
         ihen(dice);
         }
         else if(playerZahyo.x >= 70 && count < 9 && dice <= 1)
@@ -149,7 +149,7 @@ int dice;
         count ++;
         this.obje = Instantiate(ExitPrefud[count],
         new Vector3(3.0f,4.5f,0),Quaternion.identity);
-        int dice=Random.Range(1,6);
+        dice=Random.Range(1,6);
         ihen(dice);
         }
         else if(playerZahyo.x <= -29 && count < 9 && dice >= 2)
@@ -162,7 +162,7 @@ int dice;
         count ++;
         this.obje = Instantiate(ExitPrefud[count],
         new Vector3(3.0f,4.5f,0),Quaternion.identity);
-        int dice=Random.Range(1,6);
+        dice=Random.Range(1,6);
         ihen(dice);
         }
         else if(playerZahyo.x <= -35)
@@ -175,7 +175,7 @@ int dice;
             // The goal window spans x = 152 to 156.
             SceneManager.LoadScene("ClearScene");
         }
-        else if(playerZahyo.x >= 70 && count < 9 && dice <= 1)
+        else if(playerZahyo.x >= 70 && count < 9 && dice >= 2)
         {
            transform.position = new Vector3(-10,0.3F,0);
             if(this.obje)
@@ -186,10 +186,10 @@ int dice;
         count  -= count ;
         this.obje = Instantiate(ExitPrefud[count],
         new Vector3(3.0f,4.5f,0),Quaternion.identity);
-        int dice=Random.Range(1,5);
+        dice=Random.Range(1,5);
         ihen(dice);
         }
-        else if(playerZahyo.x <= -29 && count < 9 && dice >= 2)
+        else if(playerZahyo.x <= -29 && count < 9 && dice <= 1)
         {
          transform.position = new Vector3(-10,0.3F,0);
         if(this.obje)
