@@ -10,11 +10,11 @@ public class Program
 {
     static void Main()
     {
-        Program.Open();
+        Open();
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            Console.WriteLine(Program.Run(line));
+            Console.WriteLine(Run(line));
         }
     }
 
@@ -43,7 +43,7 @@ public class Program
         {
             Engine.Frame();
         }
-        return Program.Show();
+        return Show();
     }
 
     // The loaded scene, then each live object's name, x, y, scale x and scale y.

@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine's scene loading; the frame loop in UnityEngine.cs carries it out.
+// A plain stand-in for the Unity engine's scene loading.
 namespace UnityEngine.SceneManagement;
 
 public static class SceneManager

@@ -44,7 +44,7 @@ public class GameObject : Object
         this.name = name;
     }
 
-    // Only the loaded scene's live objects are found, not prefabs.
+    // Prefabs are not found.
     public static GameObject Find(string name)
     {
         return Engine.objects.Find(o => o.name == name);
@@ -194,7 +194,6 @@ public static class Random
 {
     static System.Random random = new();
 
-    // The upper bound is excluded.
     public static int Range(int min, int max)
     {
         return random.Next(min, max);
