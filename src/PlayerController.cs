@@ -182,8 +182,7 @@ int dice;
         {
             Destroy(this.obje);
         }
-        // Sets count back to zero.
-        count  -= count ;
+        count = 0;
         this.obje = Instantiate(ExitPrefud[count],
         new Vector3(3.0f,4.5f,0),Quaternion.identity);
         dice=Random.Range(1,5);
@@ -196,7 +195,7 @@ int dice;
         {
             Destroy(this.obje);
         }
-        count  -= count ;
+        count = 0;
         this.obje = Instantiate(ExitPrefud[count],
         new Vector3(3.0f,4.5f,0),Quaternion.identity);
         }
